@@ -101,23 +101,6 @@ namespace LorreTro.VirtualFirewall.StandIn
         }
 
         /// <summary>
-        /// Store a new rule
-        /// </summary>
-        /// <param name="rule">Rule object</param>
-        /// <param name="applyNow">true - apply now</param>
-        /// <returns>true - added, false - rule id is taken</returns>
-        private bool AddRule(Rule rule, bool applyNow)
-        {
-            CheckLicense();
-            if (GetVMRule(rule.Id) != null)
-                return false;
-            Rules.Add(rule);
-            StateOf(rule.VMId);
-            LogRule(rule, "added", applyNow);
-            return true;
-        }
-
-        /// <summary>
         /// Rules of a virtual machine
         /// </summary>
         public List<Rule> GetVMRules(Guid vmId)
@@ -134,27 +117,34 @@ namespace LorreTro.VirtualFirewall.StandIn
         }
 
         /// <summary>
-        /// Add an ARP rule
+        /// Add an ARP rule: an IP rule for any protocol, with no ports
         /// </summary>
         public bool AddARPRule(Guid vmId, Guid ruleId, string ruleName, string ruleDescription, RuleAction action, TrafficDirection direction, List<IPAddressEndpoint> ipAddresses, List<Guid> remoteVMIds, List<MACAddressEndpoint> macAddresses, bool applyNow)
         {
-            return AddRule(new Rule { Id = ruleId, VMId = vmId, Name = ruleName, Description = ruleDescription, Action = action, Direction = direction, IPAddresses = ipAddresses, RemoteVMIds = remoteVMIds, MACAddresses = macAddresses }, applyNow);
+            return AddIPRule(vmId, ruleId, ruleName, ruleDescription, action, direction, ProtocolName.Any, ipAddresses, remoteVMIds, macAddresses, null, null, applyNow);
         }
 
         /// <summary>
-        /// Add an IP rule
+        /// Add an IP rule; false where the rule id is taken
         /// </summary>
         public bool AddIPRule(Guid vmId, Guid ruleId, string ruleName, string ruleDescription, RuleAction action, TrafficDirection direction, ProtocolName protocol, List<IPAddressEndpoint> ipAddresses, List<Guid> remoteVMIds, List<MACAddressEndpoint> macAddresses, List<Port> localPorts, List<Port> remotePorts, bool applyNow)
         {
-            return AddRule(new Rule { Id = ruleId, VMId = vmId, Name = ruleName, Description = ruleDescription, Action = action, Direction = direction, Protocol = protocol, IPAddresses = ipAddresses, RemoteVMIds = remoteVMIds, MACAddresses = macAddresses, LocalPorts = localPorts, RemotePorts = remotePorts }, applyNow);
+            CheckLicense();
+            if (GetVMRule(ruleId) != null)
+                return false;
+            var rule = new Rule { Id = ruleId, VMId = vmId, Name = ruleName, Description = ruleDescription, Action = action, Direction = direction, Protocol = protocol, IPAddresses = ipAddresses, RemoteVMIds = remoteVMIds, MACAddresses = macAddresses, LocalPorts = localPorts, RemotePorts = remotePorts };
+            Rules.Add(rule);
+            StateOf(vmId);
+            LogRule(rule, "added", applyNow);
+            return true;
         }
 
         /// <summary>
-        /// Add a broadcast rule
+        /// Add a broadcast rule: an IP rule for any protocol, with no ports
         /// </summary>
         public bool AddBroadcastRule(Guid vmId, Guid ruleId, string ruleName, string ruleDescription, RuleAction action, TrafficDirection direction, List<IPAddressEndpoint> ipAddresses, List<Guid> remoteVMIds, List<MACAddressEndpoint> macAddresses, bool applyNow)
         {
-            return AddRule(new Rule { Id = ruleId, VMId = vmId, Name = ruleName, Description = ruleDescription, Action = action, Direction = direction, IPAddresses = ipAddresses, RemoteVMIds = remoteVMIds, MACAddresses = macAddresses }, applyNow);
+            return AddIPRule(vmId, ruleId, ruleName, ruleDescription, action, direction, ProtocolName.Any, ipAddresses, remoteVMIds, macAddresses, null, null, applyNow);
         }
 
         /// <summary>
