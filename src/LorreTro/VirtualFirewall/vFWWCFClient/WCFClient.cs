@@ -40,6 +40,7 @@ namespace LorreTro.VirtualFirewall.vFWWCFClient
                     {
                         if (_InternalClient.State == CommunicationState.Faulted || _InternalClient.State == CommunicationState.Closed || _InternalClient.State == CommunicationState.Closing || LastCallTime + InactivityTimeout < DateTime.Now)
                         {
+                            _InternalClient.Abort();
                             _InternalClient = null; //To force recreation
                         }                      
                     }
@@ -122,7 +123,15 @@ namespace LorreTro.VirtualFirewall.vFWWCFClient
             }
             else
                 internalClient = new SecurityManagerServiceClient(tcp, endpointAdress);
-            internalClient.Open();
+            try
+            {
+                internalClient.Open();
+            }
+            catch
+            {
+                internalClient.Abort();
+                throw;
+            }
 
             return internalClient;
         }
@@ -567,7 +576,10 @@ namespace LorreTro.VirtualFirewall.vFWWCFClient
                     // Dispose managed resources.
                     if (_InternalClient != null)
                     {
-                        _InternalClient.Close();
+                        if (_InternalClient.State == CommunicationState.Faulted)
+                            _InternalClient.Abort();
+                        else
+                            _InternalClient.Close();
                         _InternalClient = null;
                     }
                 }
