@@ -36,14 +36,13 @@ namespace LorreTro.VirtualFirewall.vFWWCFClient
             get
             {
                 if (_InternalClient != null)
-                    if (_InternalClient != null)
+                {
+                    if (_InternalClient.State == CommunicationState.Faulted || _InternalClient.State == CommunicationState.Closed || _InternalClient.State == CommunicationState.Closing || LastCallTime + InactivityTimeout < DateTime.Now)
                     {
-                        if (_InternalClient.State == CommunicationState.Faulted || _InternalClient.State == CommunicationState.Closed || _InternalClient.State == CommunicationState.Closing || LastCallTime + InactivityTimeout < DateTime.Now)
-                        {
-                            _InternalClient.Abort();
-                            _InternalClient = null; //To force recreation
-                        }                      
+                        _InternalClient.Abort();
+                        _InternalClient = null; //To force recreation
                     }
+                }
                 if (_InternalClient == null)
                     _InternalClient = CreateClient(ConnectionSettings);
                 lock (LastCallTimeSync)
